@@ -1,0 +1,27 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class GameStateManager : MonoBehaviour
+{
+	public static GameStateManager Instance;
+
+	/// <summary>
+	/// The game is in a cinematic while any source that started one has not ended it.
+	/// </summary>
+	public List<object> CinematicSources = new List<object>();
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	public void StartCinematic(object source)
+	{
+		CinematicSources.Add(source);
+	}
+
+	public void EndCinematic(object source)
+	{
+		CinematicSources.Remove(source);
+	}
+}

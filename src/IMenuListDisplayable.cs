@@ -1,0 +1,7 @@
+/// <summary>
+/// Anything that a MenuList can show as an entry.
+/// </summary>
+public interface IMenuListDisplayable
+{
+	string GetName();
+}

@@ -1,0 +1,6 @@
+public class MonsterArmyEntry
+{
+	public int MonsterId;
+	public int Level;
+	public int Experience;
+}

@@ -1,0 +1,4 @@
+public class SkillManager
+{
+	public int SkillPoints;
+}

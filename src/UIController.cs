@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class UIController : MonoBehaviour
+{
+	public static UIController Instance;
+
+	public Minimap Minimap;
+	public ShadeLayer ShadeLayer;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+}
