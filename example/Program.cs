@@ -1,15 +1,11 @@
 // The host's part: plays the engine's player loop on the console, one input word a line.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 static class Program
 {
-	static readonly Dictionary<string, KeyCode> Keys = new Dictionary<string, KeyCode>
-	{
-		{ "up", KeyCode.UpArrow }, { "down", KeyCode.DownArrow }, { "left", KeyCode.LeftArrow },
-		{ "right", KeyCode.RightArrow }, { "confirm", KeyCode.Return }, { "cancel", KeyCode.Escape }
-	};
+	// In the order of KeyCode.
+	static readonly string[] KeyWords = { "up", "down", "left", "right", "confirm", "cancel" };
 
 	static void Main()
 	{
@@ -20,7 +16,7 @@ static class Program
 		while ((line = Console.ReadLine()) != null)
 		{
 			line = line.Trim();
-			KeyCode[] pressed = Keys.ContainsKey(line) ? new[] { Keys[line] } : new KeyCode[0];
+			int key = Array.IndexOf(KeyWords, line);
 			if (line == "army")
 			{
 				game.MonsterArmyMenu.Open(game.MonsterArmyNPC);
@@ -49,14 +45,14 @@ static class Program
 				second.SetMonster(firstMonster, true);
 				first.SetPreselected(false);
 			}
-			else if (line != "wait" && pressed.Length == 0)
+			else if (line != "wait" && key < 0)
 			{
 				Console.WriteLine("unknown word: " + line);
 				continue;
 			}
 			for (int frame = 0; frame < 30; frame++)
 			{
-				EngineHost.RunFrame(1 / 60f, frame == 0 ? pressed : new KeyCode[0]);
+				EngineHost.RunFrame(1 / 60f, frame == 0 && key >= 0 ? new[] { (KeyCode)key } : new KeyCode[0]);
 			}
 			Console.WriteLine("--- " + line);
 			tk2dTextRenderer.Render(Console.Out);

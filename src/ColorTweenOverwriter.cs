@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Marks an object whose colours were just set, so that colour tweens take them as their base,
-/// on its children too when IncludeChildren is set.
+/// Marks an object whose colours colour tweens take as their base.
 /// </summary>
 public class ColorTweenOverwriter : MonoBehaviour
 {

@@ -68,9 +68,7 @@ public class GameController : MonoBehaviour
 		MonsterArmyNPC = Node("Commander Brann", null, 0, 0).AddComponent<NPC>();
 	}
 
-	/// <summary>
-	/// A monster template with its egg; its id is its index in the world data.
-	/// </summary>
+	// A monster template and its egg.
 	void Species(string name, int spriteId, float armyRating, int startLevel, int eggPrice, int attack, int magic, int defense, int health, int mana)
 	{
 		Monster monster = Node(name, null, 0, 0).AddComponent<Monster>();
@@ -225,12 +223,12 @@ public class GameController : MonoBehaviour
 		summary.Root = Node("Root", root, 0, 0);
 		summary.Name = Label(summary.Root, "", 0, 0);
 		summary.Level = Label(summary.Root, "", 70, 0);
-		summary.AttackValue = Stat(summary.Root, "Atk", 0, -12);
-		summary.MagicValue = Stat(summary.Root, "Mag", 50, -12);
-		summary.DefenseValue = Stat(summary.Root, "Def", 0, -24);
-		summary.HealthValue = Stat(summary.Root, "HP", 50, -24);
-		summary.ManaValue = Stat(summary.Root, "MP", 100, -24);
-		summary.SkillPoints = Label(summary.Root, "", 0, -36);
+		summary.AttackValue = Label(summary.Root, "", 0, -12);
+		summary.MagicValue = Label(summary.Root, "", 30, -12);
+		summary.DefenseValue = Label(summary.Root, "", 60, -12);
+		summary.HealthValue = Label(summary.Root, "", 90, -12);
+		summary.ManaValue = Label(summary.Root, "", 120, -12);
+		summary.SkillPoints = Label(summary.Root, "", 0, -24);
 		summary.MonsterSprite = Add<tk2dSprite>(summary.Root, "Sprite", -30, 0);
 		summary.MonsterAnimator = summary.MonsterSprite.gameObject.AddComponent<tk2dSpriteAnimator>();
 		summary.Background = Add<tk2dSlicedSprite>(root, "Background", 0, 0);
@@ -253,10 +251,7 @@ public class GameController : MonoBehaviour
 		root.SetActive(true);
 	}
 
-	/// <summary>
-	/// An object at (x, y) under parent; one without a parent starts inactive, to be wired before
-	/// its Awake.
-	/// </summary>
+	// One without a parent starts inactive, to be wired before its Awake.
 	static GameObject Node(string name, GameObject parent, float x, float y)
 	{
 		GameObject go = new GameObject(name);
@@ -282,14 +277,6 @@ public class GameController : MonoBehaviour
 		tk2dTextMesh mesh = Add<tk2dTextMesh>(parent, text, x, y);
 		mesh.text = text;
 		return mesh;
-	}
-
-	/// <summary>
-	/// A caption and, beside it, the value's text mesh, which is returned.
-	/// </summary>
-	static tk2dTextMesh Stat(GameObject parent, string caption, float x, float y)
-	{
-		return Label(Label(parent, caption, x, y).gameObject, "", 20, 0);
 	}
 
 	static MenuListItem Item(GameObject parent, string text, float x, float y)

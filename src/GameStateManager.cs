@@ -5,9 +5,6 @@ public class GameStateManager : MonoBehaviour
 {
 	public static GameStateManager Instance;
 
-	/// <summary>
-	/// The game is in a cinematic while any source that started one has not ended it.
-	/// </summary>
 	public List<object> CinematicSources = new List<object>();
 
 	void Awake()

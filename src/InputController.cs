@@ -38,8 +38,6 @@ public class InputController : MonoBehaviour
 	public bool GetConfirmDown() { return Take(KeyCode.Return); }
 	public bool GetCancelDown() { return Take(KeyCode.Escape); }
 
-	/// <summary>
-	/// Continue is the confirm key.
-	/// </summary>
+	// Continue is confirm.
 	public bool GetContinueDown() { return GetConfirmDown(); }
 }

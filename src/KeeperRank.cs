@@ -2,15 +2,10 @@ using System.Collections.Generic;
 
 public class KeeperRank
 {
-	/// <summary>
-	/// Rank names from the lowest up.
-	/// </summary>
 	public List<string> RankNames = new List<string>();
 	public int MonstersPerRank = 3;
 
-	/// <summary>
-	/// One rank up for every MonstersPerRank monsters the keeper holds, up to the last name.
-	/// </summary>
+	// One rank for every MonstersPerRank monsters held.
 	public int GetKeeperRank()
 	{
 		MonsterManager monsters = PlayerController.Instance.Monsters;

@@ -2,24 +2,20 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Selectable items in lists, each list a column; up and down move within a list, left and right
-/// to the same row of the next list.
+/// Items in lists, each list a column: up and down move in a list, left and right to the next list.
 /// </summary>
 public class MenuList : MonoBehaviour
 {
 	public delegate void ItemSelectedDelegate(MenuListItem menuItem);
 	public delegate void SelectionCancelledDelegate();
 
-	/// <summary>
-	/// Cloned by AddDisplayable, one row below the other.
-	/// </summary>
 	public MenuListItem ItemTemplate;
 	public float ItemSpacing = 12;
 	public int DefaultListIndex;
 	public ItemSelectedDelegate OnItemSelected;
 	public SelectionCancelledDelegate OnSelectionCancelled;
 
-	// Made here, not in Awake: other objects add items in their own Awake or Start.
+	// Made here: other objects add items in their Awake.
 	protected List<List<MenuListItem>> lists = new List<List<MenuListItem>>();
 	protected List<MenuListItem> displayableItems = new List<MenuListItem>();
 	protected int listIndex;

@@ -52,24 +52,9 @@ public class PopupController : MonoBehaviour
 
 	void Update()
 	{
-		System.Action answer = null;
-		if (!Panel.activeSelf)
-		{
-			return;
-		}
-		if (onClose != null && InputController.Instance.GetContinueDown())
-		{
-			answer = onClose;
-		}
-		else if (onYes != null && InputController.Instance.GetConfirmDown())
-		{
-			answer = onYes;
-		}
-		else if (onNo != null && InputController.Instance.GetCancelDown())
-		{
-			answer = onNo;
-		}
-		if (answer != null)
+		InputController input = InputController.Instance;
+		System.Action answer = onClose != null && input.GetContinueDown() ? onClose : onYes != null && input.GetConfirmDown() ? onYes : onNo != null && input.GetCancelDown() ? onNo : null;
+		if (Panel.activeSelf && answer != null)
 		{
 			// Closed first: the answer may open the next popup.
 			Panel.SetActive(false);

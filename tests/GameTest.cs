@@ -5,9 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>
-/// Starts the game as the host does and plays it with the example's input words.
-/// </summary>
+// Starts the game as the host does and plays it with the example's input words.
 public abstract class GameTest
 {
 	static readonly string[] KeyWords = { "up", "down", "left", "right", "confirm", "cancel" };
@@ -23,9 +21,7 @@ public abstract class GameTest
 		Game = GameController.Instance;
 	}
 
-	/// <summary>
-	/// Each word's key goes down for a frame (wait: none), then half a second runs; returns the screen.
-	/// </summary>
+	// Each word's key goes down (wait: none), then half a second runs; returns the screen.
 	protected string Play(string words)
 	{
 		foreach (string word in words.Split(' '))

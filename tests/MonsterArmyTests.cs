@@ -3,9 +3,7 @@ using Xunit;
 
 public class MonsterArmyTests : GameTest
 {
-	/// <summary>
-	/// Opens the menu and takes the two rewards of the goals that the first count-up passes.
-	/// </summary>
+	// Takes the rewards of the two goals that the first count-up passes.
 	string OpenAndTakeRewards()
 	{
 		Game.MonsterArmyMenu.Open(Game.MonsterArmyNPC);

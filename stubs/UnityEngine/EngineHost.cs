@@ -11,19 +11,14 @@ namespace UnityEngine
 	{
 		internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 
-		/// <summary>
-		/// Starts a new scene: the objects of the old one stop running and the level time restarts.
-		/// </summary>
+		// The old scene's objects stop running.
 		public static void LoadScene()
 		{
 			behaviours.Clear();
 			Time.timeSinceLevelLoad = 0;
 		}
 
-		/// <summary>
-		/// Runs one frame of deltaTime seconds in which the given keys went down: Start on each
-		/// behaviour new to the frame, then Update on each active one.
-		/// </summary>
+		// A frame in which the keys went down: Start where new, then Update.
 		public static void RunFrame(float deltaTime, params KeyCode[] keys)
 		{
 			Time.deltaTime = deltaTime;

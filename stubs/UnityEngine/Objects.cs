@@ -11,10 +11,7 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		/// <summary>
-		/// Clones the object's GameObject with its children and components; references into the
-		/// original's hierarchy point into the copy.
-		/// </summary>
+		// References into the original's hierarchy point into the copy.
 		public static Object Instantiate(Object original)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
@@ -115,9 +112,7 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		/// <summary>
-		/// Calls Awake on each behaviour of this hierarchy that is active in it for the first time.
-		/// </summary>
+		// Awake on each behaviour here active in hierarchy for the first time.
 		internal void Wake()
 		{
 			if (!activeInHierarchy)
@@ -173,9 +168,6 @@ namespace UnityEngine
 		internal bool awoken;
 		internal bool started;
 
-		/// <summary>
-		/// Calls the behaviour's own lifecycle method of that name, as the engine does, if it has one.
-		/// </summary>
 		internal void Call(string method)
 		{
 			GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, System.Type.EmptyTypes)?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);

@@ -50,11 +50,6 @@ namespace UnityEngine
 
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
 		public static Color white { get { return new Color(1, 1, 1); } }
-
-		public override string ToString()
-		{
-			return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
-		}
 	}
 
 	public struct Rect
@@ -72,9 +67,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		/// <summary>
-		/// Halves go to the even neighbour, as in the engine: 76.5 gives 76, 77.5 gives 78.
-		/// </summary>
+		// Halves go to the even neighbour, as in the engine.
 		public static int RoundToInt(float f) { return (int)System.Math.Round(f); }
 		public static float Round(float f) { return (float)System.Math.Round(f); }
 		public static float Clamp01(float value) { return System.Math.Clamp(value, 0, 1); }

@@ -4,9 +4,7 @@ using UnityEngine;
 
 public class tk2dBaseSprite : MonoBehaviour
 {
-	/// <summary>
-	/// The sprite collection: each sprite's size in pixels, by sprite id.
-	/// </summary>
+	// The sprite collection: sizes by sprite id.
 	public static List<Vector2> SpriteSizes = new List<Vector2>();
 
 	public int spriteId;
@@ -51,10 +49,10 @@ public class tk2dSpriteAnimation : Object
 public class tk2dSpriteAnimator : MonoBehaviour
 {
 	public tk2dSpriteAnimation Library;
-	public string CurrentClip { get; private set; }
+	string playing;
 
 	public void Play(string clip)
 	{
-		CurrentClip = clip;
+		playing = clip;
 	}
 }

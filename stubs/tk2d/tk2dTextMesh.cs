@@ -21,11 +21,7 @@ public class tk2dTextMesh : MonoBehaviour
 	}
 }
 
-/// <summary>
-/// The renderer stand-in: prints each line of each text mesh active in hierarchy, top to bottom,
-/// then left to right, with its position, without inline style codes, and with its colour when
-/// that is not white.
-/// </summary>
+// The renderer: prints the lines of the visible text meshes, top to bottom, then left to right.
 public static class tk2dTextRenderer
 {
 	public static void Render(TextWriter writer)
@@ -36,7 +32,7 @@ public static class tk2dTextRenderer
 			.Where(l => l.line.Trim().Length > 0).OrderByDescending(l => l.y).ThenBy(l => l.x);
 		foreach (var l in lines)
 		{
-			writer.WriteLine("{0,5} {1,5}  {2}{3}", l.x, l.y, l.line, l.color.Equals(Color.white) ? "" : "   " + l.color);
+			writer.WriteLine("{0,5} {1,5}  {2}{3}", l.x, l.y, l.line, l.color.Equals(Color.white) ? "" : "   RGBA " + l.color.r + " " + l.color.g + " " + l.color.b + " " + l.color.a);
 		}
 	}
 }
