@@ -170,10 +170,9 @@ public class MonsterArmyMenu : MonoBehaviour
 			int column = i % MonstersPerRow;
 			// Example with 10 per row and 23 monsters: 3 rows, the last holding 3, and each row is
 			// centred around x = 0.
-			int totalRows = ProgressManager.Instance.MonsterArmy.Count / MonstersPerRow + 1;
-			// When the count is an exact multiple, such as 20, the extra last row has no entries
-			// and gets a width of 0.
-			int totalColumns = row == totalRows - 1 ? ProgressManager.Instance.MonsterArmy.Count % MonstersPerRow : MonstersPerRow;
+			int totalRows = (ProgressManager.Instance.MonsterArmy.Count + MonstersPerRow - 1) / MonstersPerRow;
+			// When the count is an exact multiple, such as 20, the last row is full.
+			int totalColumns = row == totalRows - 1 ? (ProgressManager.Instance.MonsterArmy.Count - 1) % MonstersPerRow + 1 : MonstersPerRow;
 			OpeningAnim.Add(Monsters[i].gameObject, column);
 			Vector3 pos = new Vector3((column - (totalColumns - 1) / 2.0f) * MonsterDistance.x, ((totalRows - 1) / 2.0f - row) * MonsterDistance.y, -0.1f);
 			Monsters[i].transform.localPosition = pos;

@@ -61,6 +61,11 @@ public class NameMenu : MonoBehaviour
 		currentName = defaultName;
 		Header.text = headline;
 		ConfirmKey.SetDisabled(currentName.Length == 0);
+		if (currentName.Length == 0)
+		{
+			IsShiftPressed = true;
+			UpdateShiftState();
+		}
 		// Index 7 and the selection at 3 depend on the column layout built in Start.
 		MenuList.DefaultListIndex = 7;
 		MenuList.Open();
