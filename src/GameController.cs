@@ -114,7 +114,7 @@ public class GameController : MonoBehaviour
 
 	Monster Tame(int id, int level, int skillPoints)
 	{
-		Monster monster = (Monster)Instantiate(Species(id));
+		Monster monster = Instantiate(Species(id));
 		monster.Level = level;
 		monster.CurrentExp = level * 40;
 		monster.SkillManager = new SkillManager();

@@ -40,7 +40,7 @@ public class MenuList : MonoBehaviour
 
 	public MenuListItem AddDisplayable(IMenuListDisplayable displayable)
 	{
-		MenuListItem item = (MenuListItem)Instantiate(ItemTemplate);
+		MenuListItem item = Instantiate(ItemTemplate);
 		item.transform.SetParent(transform, false);
 		item.transform.localPosition = ItemTemplate.transform.localPosition - new Vector3(0, ItemSpacing * displayableItems.Count, 0);
 		item.gameObject.SetActive(true);

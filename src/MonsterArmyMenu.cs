@@ -161,7 +161,7 @@ public class MonsterArmyMenu : MonoBehaviour
 			MonsterArmyEntry currentEntry = ProgressManager.Instance.MonsterArmy[i];
 			if (i >= Monsters.Count)
 			{
-				GameObject go = Instantiate(MonsterArmyViewPrefab) as GameObject;
+				GameObject go = Instantiate(MonsterArmyViewPrefab);
 				go.transform.SetParent(MonsterRoot.transform, false);
 				Monsters.Add(go.GetComponent<MonsterArmyView>());
 			}

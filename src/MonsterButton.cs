@@ -83,7 +83,7 @@ public class MonsterButton : MonsterMenuItem
 		}
 		Background.color = color;
 		Sprite.color = color;
-		SwitchSign.GetComponent<tk2dSprite>().color = GameDefines.Gray;
+		SwitchSign.color = GameDefines.Gray;
 		SwitchSign.gameObject.SetActive(preselected);
 		ColorTweenOverwriter.Add(gameObject, true);
 	}

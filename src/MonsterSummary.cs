@@ -36,7 +36,7 @@ public class MonsterSummary : MonsterMenuItem
 		{
 			monsterIndex = PlayerController.Instance.Monsters.Active.IndexOf(monster);
 		}
-		Root.gameObject.SetActive(monster != null);
+		Root.SetActive(monster != null);
 		Monster = monster;
 		if (monster != null)
 		{
@@ -84,12 +84,12 @@ public class MonsterSummary : MonsterMenuItem
 		Background.color = color;
 		ColorTweenOverwriter.Add(gameObject, false);
 		SwitchSign.gameObject.SetActive(preselected);
-		SwitchSign.GetComponent<tk2dSprite>().color = GameDefines.Gray;
+		SwitchSign.color = GameDefines.Gray;
 	}
 	
 	public void Close()
 	{
-		Root.gameObject.SetActive(false);
+		Root.SetActive(false);
 	}
 
 	void Awake()

@@ -12,9 +12,9 @@ namespace UnityEngine
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
 		// References into the original's hierarchy point into the copy.
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = original as GameObject ?? (original as Component).gameObject;
 			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
 			GameObject copy = Clone(source, null, copies);
 			foreach (Object o in copies.Values)
@@ -31,7 +31,7 @@ namespace UnityEngine
 				}
 			}
 			copy.Wake();
-			return copies[original];
+			return (T)copies[original];
 		}
 
 		static GameObject Clone(GameObject source, Transform parent, Dictionary<Object, Object> copies)
@@ -84,7 +84,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
